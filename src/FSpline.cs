@@ -1,0 +1,2 @@
+  // basic delegate definition
+public delegate void OnEndCallback();
