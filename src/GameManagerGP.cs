@@ -365,10 +365,10 @@ public class GameManagerGP : MonoBehaviour
     {
 		Time.timeScale = 1.0f;
 
-        // Increments the "unlock" key, which is separate from "unlocklevel", and sets "level" to 1
-        // before going back to the menu.
+        // Increments the "unlock" key, which is separate from "unlocklevel", and sets "next" to 1
+        // so that the menu opens on level selection.
         PlayerPrefs.SetInt("unlock", PlayerPrefs.GetInt("unlock", 0) + 1);
-        PlayerPrefs.SetInt("level", 1);
+        PlayerPrefs.SetInt("next", 1);
         LoadingPanel.SetActive(true);
         SceneManager.LoadScene("MainMenu");
 		

@@ -869,9 +869,9 @@ public class GarageUpdation : MonoBehaviour
     public void PurchaseFunction(int ButtonNumber)
     {
         Asource.PlayOneShot(Aclip);//button sound
-        // The coin threshold scales with the car number. For example, car 3 needs at least 4500
+        // The coin threshold is the price taken below. For example, car 3 needs at least 15000
         // coins.
-        if(PlayerPrefs.GetInt("coins",0)>=ButtonNumber*1500)
+        if(PlayerPrefs.GetInt("coins",0)>=ButtonNumber*5000)
         {
             // The amount deducted also scales with the car number. For example, car 3 deducts
             // 15000.
