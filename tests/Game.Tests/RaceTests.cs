@@ -126,6 +126,17 @@ public class RaceTests : GameTest
     }
 
     [Fact]
+    public void NoExtraTimeOfferWhileAnAdIsShowing()
+    {
+        Race(0);
+        Do("click RestartButton");
+        Race(0);
+        Do("wait 76");
+        Assert.False(Shown("ExtraTimeOffer"));
+        Assert.Equal(1f, Time.timeScale);
+    }
+
+    [Fact]
     public void FinishSlowsTimeThenTheWinPanelPaysAndUnlocks()
     {
         Race(0);
