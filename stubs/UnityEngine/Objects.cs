@@ -201,7 +201,8 @@ namespace UnityEngine
         internal static void Enable(GameObject go)
         {
             foreach (MonoBehaviour b in go.components.OfType<MonoBehaviour>().ToList()) Call(b, "OnEnable");
-            foreach (GameObject child in Objects.Where(o => o.transform.parent == go.transform && o.activeSelf).ToList()) Enable(child);
+            for (int i = 0; i < go.transform.childCount; i++)
+                if (go.transform.GetChild(i).gameObject.activeSelf) Enable(go.transform.GetChild(i).gameObject);
         }
 
         internal static IEnumerable<Component> Components()
