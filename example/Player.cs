@@ -90,10 +90,10 @@ public static class Player
     /// </summary>
     static bool Click(string method, string number)
     {
-        int n;
+        int n = 0;
         if (number != null && !int.TryParse(number, out n)) { Console.WriteLine("click takes a whole number"); return false; }
         GameObject button = Find(number == null ? method : method + " " + number);
-        object[] arguments = number == null ? new object[0] : new object[] { int.Parse(number) };
+        object[] arguments = number == null ? new object[0] : new object[] { n };
         MonoBehaviour script = Engine.Objects.SelectMany(o => o.components).OfType<MonoBehaviour>()
             .FirstOrDefault(b => b.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public).Any(m => m.Name == method && m.GetParameters().Length == arguments.Length));
         if (script == null) Console.WriteLine("no button calls " + method);
