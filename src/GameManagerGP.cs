@@ -220,7 +220,7 @@ public class GameManagerGP : MonoBehaviour
         {
 
             GamePausedPanel.SetActive(false);
-            Time.timeScale = 1.0f;
+            Time.timeScale = StartPanel.activeInHierarchy ? 0.0f : 1.0f;
 
         }
       
@@ -321,7 +321,7 @@ public class GameManagerGP : MonoBehaviour
     {
 
         GamePausedPanel.SetActive(false);
-        Time.timeScale = 1.0f;
+        Time.timeScale = StartPanel.activeInHierarchy ? 0.0f : 1.0f;
 
     }
     //Pause Button

@@ -57,6 +57,7 @@ public class GameManagerMM : MonoBehaviour {
 				a.mute = true;
 				
 			}
+			sound.GetComponent<Image>().sprite = soundOff;
 			
 		}
 		//============================================================================

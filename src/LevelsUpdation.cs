@@ -5,11 +5,11 @@ public class LevelsUpdation : MonoBehaviour
     public GameObject[] levelButtons;//lvl instances
     /// <summary>
     /// Enables level buttons 0 up to "unlock" inclusive. For example, unlock 2 enables three
-    /// buttons, so levelButtons must hold at least unlock+1 entries.
+    /// buttons; an "unlock" past the last button enables them all.
     /// </summary>
     void OnEnable()
     {
-        for (int i = 0; i <= PlayerPrefs.GetInt("unlock", 0); i++)
+        for (int i = 0; i <= PlayerPrefs.GetInt("unlock", 0) && i < levelButtons.Length; i++)
         {//Set level button interactable
             levelButtons[i].GetComponent<Button>().interactable = true;
         }
