@@ -2,7 +2,7 @@ using UnityEngine.Advertisements;
 
 /// <summary>
 /// Shows the game's unrewarded ads when one is ready: Ads is the interstitial after a race, and
-/// VideoAds the video ad on the main menu's Back button.
+/// VideoAds the video ad on the main menu's Back button, shown the same way.
 /// </summary>
 public class AdManagerNew
 {
@@ -16,9 +16,6 @@ public class AdManagerNew
 
     public static void VideoAds()
     {
-        if (Advertisement.IsReady())
-        {
-            Advertisement.Show(new ShowOptions());
-        }
+        Ads();
     }
 }
