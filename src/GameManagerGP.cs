@@ -80,7 +80,7 @@ public class GameManagerGP : MonoBehaviour
 
         Time.timeScale = 1.0f;
         Screen.SetResolution(1280, 800, true);
-        Screen.sleepTimeout = (int)SleepTimeout.NeverSleep;//to keep the screen from sleeping
+        Screen.sleepTimeout = SleepTimeout.NeverSleep;//to keep the screen from sleeping
 
 
         // ##########################################  Panel Activation/DeActivation Phase  #######################################################

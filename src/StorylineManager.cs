@@ -13,8 +13,7 @@ public class StorylineManager : MonoBehaviour {
 
     private void Start()
     {
-        // -1 is SleepTimeout.NeverSleep, so the screen stays on.
-        Screen.sleepTimeout = -1;
+        Screen.sleepTimeout = SleepTimeout.NeverSleep;
         // An unset "firstplay" reads as 0 and shows the intro. Any value other than 0 or 1 does
         // neither.
         if (PlayerPrefs.GetInt("firstplay") == 0)
