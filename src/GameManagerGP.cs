@@ -96,7 +96,7 @@ public class GameManagerGP : MonoBehaviour
 		MyCoins = 0;   //Set Collection coins Zero
 
 		//SoundOnOff
-		AudioSource[] audioSourceObjects = FindObjectsOfType(typeof(AudioSource)) as AudioSource[];
+		AudioSource[] audioSourceObjects = FindObjectsOfType<AudioSource>();
 		if (PlayerPrefs.GetInt ("Sound", 0) == 0) { 
 			foreach (AudioSource a in audioSourceObjects) {
 
@@ -244,7 +244,7 @@ public class GameManagerGP : MonoBehaviour
 				if(TimeCheckRewardedVideo == true && Advertisement.IsReady ())
 				{
 					TimeRewardRewardedVideo.SetActive(true);
-					AudioSource[] audioSourceObjects = FindObjectsOfType(typeof(AudioSource)) as AudioSource[];
+					AudioSource[] audioSourceObjects = FindObjectsOfType<AudioSource>();
 					foreach (AudioSource a in audioSourceObjects) {
 						a.mute = true;
 						
@@ -272,7 +272,7 @@ public class GameManagerGP : MonoBehaviour
 		// WaitForSeconds uses scaled time, so with the time scale at 0 this wait does not finish
 		// until the time scale rises again.
 		yield return new WaitForSeconds(1.5f);
-		AudioSource[] audioSourceObjects = FindObjectsOfType(typeof(AudioSource)) as AudioSource[];
+		AudioSource[] audioSourceObjects = FindObjectsOfType<AudioSource>();
 		foreach (AudioSource a in audioSourceObjects) {
 
 			a.mute = true;
@@ -348,7 +348,7 @@ public class GameManagerGP : MonoBehaviour
         MyTimer=MyTimer + 30f;
 		Time.timeScale = 1.0f;
 		// ==================================   UNITY ADS CHECKS  =====================
-		AudioSource[] audioSourceObjects = FindObjectsOfType(typeof(AudioSource)) as AudioSource[];
+		AudioSource[] audioSourceObjects = FindObjectsOfType<AudioSource>();
 
 		foreach (AudioSource a in audioSourceObjects) {
 			a.mute = false;
@@ -376,7 +376,7 @@ public class GameManagerGP : MonoBehaviour
 	public void Canceladplay()
 	{
 		Time.timeScale = 1.0f;
-		AudioSource[] audioSourceObjects = FindObjectsOfType(typeof(AudioSource)) as AudioSource[];
+		AudioSource[] audioSourceObjects = FindObjectsOfType<AudioSource>();
 		
 		foreach (AudioSource a in audioSourceObjects) {
 			a.mute = false;

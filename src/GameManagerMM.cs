@@ -42,7 +42,7 @@ public class GameManagerMM : MonoBehaviour {
 	
 		//===============================================================
 		// To check sound is ON or OFF
-		AudioSource[] audioSourceObjects = FindObjectsOfType(typeof(AudioSource)) as AudioSource[];
+		AudioSource[] audioSourceObjects = FindObjectsOfType<AudioSource>();
 		// A "Sound" value of 0 or unset means sound on, and 1 means muted; this reading must match
 		// the gameplay scene.
 		if (PlayerPrefs.GetInt ("Sound", 0) == 0) {  //if sound is On
@@ -101,7 +101,7 @@ public class GameManagerMM : MonoBehaviour {
 	/// </summary>
 	public void SoundOnOff()   //sound Button On Garage Panel to On/Off Sound
 	{
-		AudioSource[] audioSourceObjects = FindObjectsOfType(typeof(AudioSource)) as AudioSource[];
+		AudioSource[] audioSourceObjects = FindObjectsOfType<AudioSource>();
 		
 		if (PlayerPrefs.GetInt ("Sound", 0) == 0) {
 

@@ -27,15 +27,7 @@ namespace UnityEngine
 
         public static T[] FindObjectsOfType<T>() where T : Object
         {
-            return (T[])FindObjectsOfType(typeof(T));
-        }
-
-        public static Object[] FindObjectsOfType(Type type)
-        {
-            List<Component> found = Engine.Components().Where(type.IsInstanceOfType).ToList();
-            Array result = Array.CreateInstance(type, found.Count);
-            for (int i = 0; i < found.Count; i++) result.SetValue(found[i], i);
-            return (Object[])result;
+            return Engine.Components().OfType<T>().ToArray();
         }
     }
 
