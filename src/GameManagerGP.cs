@@ -131,7 +131,7 @@ public class GameManagerGP : MonoBehaviour
 				
 				RenderSettings.skybox = SkyboxMaterials[i];
 				StartMissionText.text = objectiveTextStrings [i];
-				HealthSlider.GetComponent<Slider>().maxValue = 30f;
+				HealthSlider.maxValue = 30f;
 				HealthSlider.value = 30f;
 				MyTimer = setTimer[i];
 				Levels [i].SetActive (true);
@@ -170,7 +170,7 @@ public class GameManagerGP : MonoBehaviour
 			// Random.Range with ints excludes the upper bound, so only skyboxes 0 to 8 are picked.
 			RenderSettings.skybox = SkyboxMaterials [Random.Range(0,9)];
 			StartMissionText.text =  "Collect as many coins as you can and get reward.";
-			HealthSlider.GetComponent<Slider>().maxValue = 30f;
+			HealthSlider.maxValue = 30f;
 			HealthSlider.value = 30f;
 			// A large time keeps the countdown from ending during free mode, and the timer display
 			// is hidden.
@@ -201,7 +201,7 @@ public class GameManagerGP : MonoBehaviour
 		int seconds = Mathf.FloorToInt(MyTimer - minutes * 60);
 		string niceTime = string.Format("{0:0}:{1:00}", minutes, seconds);
 		TimerText.text = niceTime;
-		CoinsText.text = "" + MyCoins + string.Empty;
+		CoinsText.text = "" + MyCoins;
 
         //#####################################################################################################################
       

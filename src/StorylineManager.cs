@@ -55,7 +55,7 @@ public class StorylineManager : MonoBehaviour {
         int index = 0;
         while (true)
         {
-            storylineText.text = storylineText.text + (string.Empty) + storyLineCharArray[index];
+            storylineText.text = storylineText.text + storyLineCharArray[index];
             if (index == storyLineCharArray.Length - 1)
             {
                 break;
